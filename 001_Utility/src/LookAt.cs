@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class LookAt : MonoBehaviour {
+	GameObject Parkings;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// The camera is looked up by tag every frame, so this follows whichever object carries the
+		// MainCamera tag. With none, the rotation is left as it is.
+		Parkings = GameObject.FindWithTag("MainCamera");
+
+		if (Parkings)
+		{
+			this.gameObject.transform.LookAt(Parkings.transform);
+		}
+
+	
+	}
+}

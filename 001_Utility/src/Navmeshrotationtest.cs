@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class Navmeshrotationtest : MonoBehaviour 
+{
+    private Quaternion smoothTilt;
+    private Quaternion LastSaveTilt;
+
+    public float changeinY;
+	void Start () 
+	{
+		
+	}
+	
+	void Update () 
+	{
+        
+
+        RaycastHit hit;
+        Vector3 down = transform.TransformDirection(Vector3.down);
+        Vector3 newVector = transform.localPosition - new Vector3(0,-0.2f,0);
+        
+        if (Physics.Raycast(newVector, down, out hit, 15))
+        {
+            Debug.DrawRay(newVector, Vector3.down, Color.red);
+
+            float distance = hit.distance;
+
+            Quaternion tilt = Quaternion.FromToRotation(Vector3.up, hit.normal);
+            smoothTilt = Quaternion.Slerp(smoothTilt, tilt, Time.deltaTime * 2);
+
+            LastSaveTilt = smoothTilt;
+            transform.rotation = smoothTilt * transform.rotation;
+
+            Vector3 Yax = transform.localPosition;
+            Yax.y = transform.localPosition.y - distance + changeinY;
+            transform.localPosition = Yax;
+        }
+    }
+}

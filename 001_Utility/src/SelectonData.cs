@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+[System.Serializable]
+public class SelectonData 
+{
+	public Material Mat;
+	public Texture[] Texture;
+	void Start () 
+	{
+		
+
+
+		
+	}
+	
+	
+	void Update () 
+	{
+		
+	}
+}
