@@ -220,7 +220,7 @@ public class GameController : MonoBehaviour
 
 
 		// Example: 125.7 s left shows "02:05".
-		TimeText.text = ToHourseMinutesSeconds(LevelTimes[StaticVariables.levelId-1]);
+		TimeText.text = time.ToHourseMinutesSeconds(LevelTimes[StaticVariables.levelId-1]);
 
 
 		// Timeout is checked before drowning, so when both hold the title reads "Time Over!".
@@ -311,21 +311,6 @@ public class GameController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Minutes are not folded into hours: 3725 s gives "62:05".
-	/// </summary>
-	string ToHourseMinutesSeconds(float seconds)
-    {
-		float secs = seconds % 60;
-
-		int tempTime = (int) seconds/60;
-
-		string msg = " ";
-		
-		msg = ":";
-    	return  ToDualDigit(tempTime) + ""+msg + ToDualDigit((int)secs);
-    }
-
-	/// <summary>
 	/// Example: 90 s gives "01Min, 30Sec" and 120 s gives "02Minutes".
 	/// </summary>
 	string ToMinutesSeconds(float seconds)
@@ -338,25 +323,16 @@ public class GameController : MonoBehaviour
 		
 		msg = ":";
 
-        if(ToDualDigit((int)secs) != "00")
+        if(time.ToDualDigit((int)secs) != "00")
         {
-    		return  ToDualDigit(tempTime) + "Min, " + ToDualDigit((int)secs)+"Sec";
+    		return  time.ToDualDigit(tempTime) + "Min, " + time.ToDualDigit((int)secs)+"Sec";
         }
         else
         {
-    		return  ToDualDigit(tempTime) + "Minutes";
+    		return  time.ToDualDigit(tempTime) + "Minutes";
         }
     }
 
-    /// <summary>
-    /// Only single digits are padded: 7 becomes "07" and 123 stays "123".
-    /// </summary>
-    string ToDualDigit(int value)
-    {
-        if (value < 10) return "0" + value;
-        return string.Empty + value;
-    }
-	
 	public void CommonControlsON()
     {
 		PauseButton.SetActive(true);
