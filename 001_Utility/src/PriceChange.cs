@@ -13,12 +13,11 @@ public class PriceChange : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// The text is written before the price is updated, so it shows the previous frame's price.
-		Price.text = "PRICE: " + StaticVariables.bikeprice.ToString () + " $";
-
 		// bikeId 0 leaves the price unchanged. Ids from 1 map to bikePrice from index 0.
 		if (StaticVariables.bikeId > 0) {
 			StaticVariables.bikeprice = bikePrice [StaticVariables.bikeId - 1];
 		}
+
+		Price.text = "PRICE: " + StaticVariables.bikeprice.ToString () + " $";
 	}
 }
