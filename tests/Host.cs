@@ -61,6 +61,12 @@ public abstract class Host
 		Frames ((int)Math.Ceiling (seconds * 60 - 1e-3));
 	}
 
+	protected static void Until (Func<bool> done)
+	{
+		for (int i = 0; i < 6000 && !done (); i++)
+			Frames ();
+	}
+
 	protected static string Active ()
 	{
 		return UnityEngine.SceneManagement.SceneManager.GetActiveScene ().name;

@@ -24,14 +24,14 @@ public class CashAwarded : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-		// Each step adds 50 and can pass the target for one frame. With a target of 120 the
-		// display reads 0, 50, 100, 150, then 120.
+		// Each step adds 50 and stops at the target: 120 reads 50, 100, then 120.
 		if(CurrentValue<TargetValue)
         {
 
 
             CurrentValue += 50;
-        }else
+        }
+        if(CurrentValue>TargetValue)
         {
 
             CurrentValue = TargetValue;

@@ -331,22 +331,30 @@ namespace UnityEngine
 			coroutine.frame = frameCount;
 		}
 
+		static readonly Dictionary<(Type, string, bool), MethodInfo> messages = new Dictionary<(Type, string, bool), MethodInfo> ();
+
 		internal static void Call (MonoBehaviour behaviour, string method, object value)
 		{
-			for (Type type = behaviour.GetType (); type != null; type = type.BaseType)
-				foreach (MethodInfo info in type.GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-					if (info.Name != method)
-						continue;
-					int count = info.GetParameters ().Length;
-					if (count > 1 || (count == 1 && value == null))
-						continue;
-					try {
-						info.Invoke (behaviour, count == 0 ? null : new [] { value });
-					} catch (TargetInvocationException e) {
-						System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture (e.InnerException).Throw ();
-					}
-					return;
-				}
+			var key = (behaviour.GetType (), method, value != null);
+			MethodInfo found;
+			if (!messages.TryGetValue (key, out found))
+				messages [key] = found = Find (key.Item1, method, value != null);
+			if (found == null)
+				return;
+			try {
+				found.Invoke (behaviour, found.GetParameters ().Length == 0 ? null : new [] { value });
+			} catch (TargetInvocationException e) {
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture (e.InnerException).Throw ();
+			}
+		}
+
+		static MethodInfo Find (Type type, string method, bool withValue)
+		{
+			for (; type != null; type = type.BaseType)
+				foreach (MethodInfo info in type.GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (info.Name == method && (info.GetParameters ().Length == 0 || (withValue && info.GetParameters ().Length == 1)))
+						return info;
+			return null;
 		}
 	}
 
