@@ -93,14 +93,6 @@ public class BusLevel : Host
 		Seconds (10.1f);
 	}
 
-	void ArrowOn (Collider target)
-	{
-		Assert.True (target.enabled && target.gameObject.activeInHierarchy);
-		Vector3 aim = main.lookAt.transform.rotation * Vector3.forward, way = (target.transform.position - main.lookAt.transform.position).normalized;
-		Assert.InRange ((aim - way).magnitude, 0, 0.01f);
-		Assert.Equal (target.GetComponent<ColourSensor> ().ArrowColor.r, main.lookAt.GetComponent<MeshRenderer> ().material.color.r);
-	}
-
 	[Fact]
 	public void J14_LevelStartAndBoarding ()
 	{
@@ -124,7 +116,7 @@ public class BusLevel : Host
 		Seconds (9.1f);
 		Assert.True (main.BusCamera.activeSelf && main.Controls.activeSelf && ui.TimePanel.activeSelf && stops [0].CP.activeSelf);
 		Assert.False (bus.Anim.activeSelf);
-		ArrowOn (route [0]);
+		ArrowOn (main.lookAt, route [0]);
 	}
 
 	[Fact]
@@ -139,7 +131,7 @@ public class BusLevel : Host
 			Assert.True (stops [0].CP.transform.GetChild (i + 1).gameObject.activeSelf);
 			Assert.Equal (i, StaticVariables.PickedCheckPoints);
 			Assert.Same (route [i - 1].gameObject, StaticVariables.ResetPosition);
-			ArrowOn (route [i]);
+			ArrowOn (main.lookAt, route [i]);
 		}
 	}
 
@@ -173,7 +165,7 @@ public class BusLevel : Host
 		Assert.True (bus.BusPessengers [1].activeSelf && !bus.BusPessengers [0].activeSelf);
 		Assert.Equal (1, StaticVariables.CurrentStop);
 		Seconds (10.1f);
-		ArrowOn (last [0]);
+		ArrowOn (main.lookAt, last [0]);
 		bus.Bus.SendMessage ("OnTriggerStay", last [0]);
 		Seconds (6.6f);
 		Assert.True (stops [1].Pesengers [0].Characher.activeSelf);

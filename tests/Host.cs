@@ -67,6 +67,15 @@ public abstract class Host
 			Frames ();
 	}
 
+	/// <summary>The target is live and the arrow faces it in the target's colour.</summary>
+	protected static void ArrowOn (GameObject arrow, Collider target)
+	{
+		Assert.True (target.enabled && target.gameObject.activeInHierarchy);
+		Vector3 aim = arrow.transform.rotation * Vector3.forward, way = (target.transform.position - arrow.transform.position).normalized;
+		Assert.InRange ((aim - way).magnitude, 0, 0.01f);
+		Assert.Equal (target.GetComponent<ColourSensor> ().ArrowColor.r, arrow.GetComponent<MeshRenderer> ().material.color.r);
+	}
+
 	protected static string Active ()
 	{
 		return UnityEngine.SceneManagement.SceneManager.GetActiveScene ().name;

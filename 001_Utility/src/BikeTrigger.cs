@@ -23,12 +23,14 @@ public class BikeTrigger : MonoBehaviour
 	void Start ()
     {
         i = 0;
+        main = FindObjectOfType<GameController>();
         // levelId is 1-based: level 1 is child 0 of Levels.
         CurrentLevel = Levels.transform.GetChild(StaticVariables.levelId - 1).gameObject;
         
 
         // The checkpoints sit under the level's second child.
         Checkpoints = CurrentLevel.transform.GetChild(1).gameObject;
+        StaticVariables.TotalCheckPoints = Checkpoints.transform.childCount;
 
     }
 	

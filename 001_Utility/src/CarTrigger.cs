@@ -19,6 +19,7 @@ public class CarTrigger : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		i = 0;
+		main = FindObjectOfType<GameController>();
 
 		// levelId is 1-based: level 1 is child 0.
 		CurrentLevel = main.Levels.transform.GetChild(StaticVariables.levelId-1).gameObject;
@@ -66,14 +67,12 @@ public class CarTrigger : MonoBehaviour {
 			if (!stop) {
 				CurrentLevel.transform.GetChild (i+1).gameObject.SetActive (true);
 
-			}
-			// GetChild(i+1) runs on every checkpoint pickup, so a checkpoint must never be the
-			// level's last child.
-			if (CurrentLevel.transform.GetChild (i+1).gameObject.tag == "Finish") {
+				if (CurrentLevel.transform.GetChild (i+1).gameObject.tag == "Finish") {
 
-				stop = true;
+					stop = true;
 
 
+				}
 			}
 
 

@@ -78,15 +78,14 @@ public class GameController : MonoBehaviour
         {
             RenderSettings.ambientIntensity = 1.0f;
             StaticVariables.dayTime = true;
-            // terrains is indexed by levelId itself, while LevelTimes, CashAwards and the start
-            // markers use levelId - 1.
-            terrains[StaticVariables.levelId].GetComponent<Terrain>().heightmapPixelError = 1;
+            // terrains, like LevelTimes, CashAwards and the start markers, use levelId - 1.
+            terrains[StaticVariables.levelId - 1].GetComponent<Terrain>().heightmapPixelError = 1;
         }
         else
         {
             RenderSettings.ambientIntensity = 0f;
             StaticVariables.dayTime = false;
-            terrains[StaticVariables.levelId].GetComponent<Terrain>().heightmapPixelError = 150;
+            terrains[StaticVariables.levelId - 1].GetComponent<Terrain>().heightmapPixelError = 150;
         }
         ///////Day time
 
@@ -308,6 +307,9 @@ public class GameController : MonoBehaviour
             PlayerPrefs.SetInt(StaticVariables.LevelPrefs, PlayerPrefs.GetInt(StaticVariables.LevelPrefs)+1);
 			
 		}
+        // Completing the fifth level unlocks hill mode.
+        if (StaticVariables.levelId == 5)
+            PlayerPrefs.SetInt(StaticVariables.ModePrefs, 1);
 	}
 
 	/// <summary>

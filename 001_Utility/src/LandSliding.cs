@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// A one-shot trigger: the first collider to enter disarms it, and only a "Player"-tagged one drops
-/// the rocks and starts the shake.
+/// A one-shot trigger: the first "Player"-tagged collider to enter drops the rocks and starts the
+/// shake.
 /// </summary>
 public class LandSliding : MonoBehaviour {
 
@@ -45,10 +45,8 @@ public class LandSliding : MonoBehaviour {
 
 				}
 				StartCoroutine(shake());
+				onetime = false;
 			}
-            // This runs outside the tag check, so a non-player entering first also uses up the
-            // trigger.
-            onetime = false;
         }
 
     }
