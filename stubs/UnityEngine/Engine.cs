@@ -178,7 +178,7 @@ namespace UnityEngine
 		public Transform GetChild (int index)
 		{
 			if (index < 0 || index >= children.Count)
-				throw new UnityException ("Transform child out of bounds");
+				throw new ArgumentOutOfRangeException (nameof (index), "Transform child out of bounds");
 			return children [index];
 		}
 
@@ -199,7 +199,6 @@ namespace UnityEngine
 
 		public Vector3 eulerAngles {
 			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler (value.x, value.y, value.z); }
 		}
 
 		public void SetParent (Transform newParent)
@@ -228,13 +227,6 @@ namespace UnityEngine
 		public Vector3 TransformDirection (Vector3 direction)
 		{
 			return rotation * direction;
-		}
-	}
-
-	public class UnityException : Exception
-	{
-		public UnityException (string message) : base (message)
-		{
 		}
 	}
 

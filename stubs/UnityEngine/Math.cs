@@ -1,6 +1,5 @@
 // Stand-in for Unity's math and physics queries (UnityEngine): vectors, rotations, colours, random numbers and
 // ray casts against box colliders. Rotations use System.Numerics; it is not Unity.
-using System.Collections.Generic;
 using N = System.Numerics;
 
 namespace UnityEngine
@@ -40,11 +39,6 @@ namespace UnityEngine
 		public static Vector3 Lerp (Vector3 a, Vector3 b, float t)
 		{
 			return a + (b - a) * Mathf.Clamp01 (t);
-		}
-
-		public override string ToString ()
-		{
-			return "(" + x.ToString ("F2") + ", " + y.ToString ("F2") + ", " + z.ToString ("F2") + ")";
 		}
 	}
 
