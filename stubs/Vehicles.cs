@@ -1,5 +1,5 @@
 // Stand-ins for the vehicle package's camera and car controller (RCC_Camera, RCC_CarControllerV3): nothing is driven;
-// they keep the car the camera follows, the shake and whether the engine runs.
+// they keep the car the camera follows, the shake, whether the engine runs and the speed the host sets.
 using UnityEngine;
 
 public class RCC_Camera : MonoBehaviour
@@ -23,6 +23,7 @@ public class RCC_CarControllerV3 : MonoBehaviour
 	}
 
 	public WheelType _wheelTypeChoise;
+	public float speed;
 	public bool engineRunning { get; private set; }
 
 	public void KillOrStartEngine (bool start)

@@ -17,6 +17,11 @@ public class BusLevel : Host
 
 	public BusLevel ()
 	{
+		Build ();
+	}
+
+	void Build ()
+	{
 		PlayerPrefs.SetInt (StaticVariables.LevelPrefs, 1);
 		main = Obj ("Main").AddComponent<MainScript> ();
 		main.tag = "MainScript";
@@ -143,10 +148,13 @@ public class BusLevel : Host
 		Board ();
 		bus.Bus.SendMessage ("OnTriggerEnter", route [0]);
 		bus.Bus.SendMessage ("OnTriggerEnter", route [1]);
-		StaticVariables.Speed = 5;
+		var controller = bus.Bus.GetComponent<RCC_CarControllerV3> ();
+		controller.speed = 5;
+		Frames ();
 		bus.Bus.SendMessage ("OnTriggerStay", route [2]);
 		Assert.True (route [2].gameObject.activeSelf);
-		StaticVariables.Speed = 0;
+		controller.speed = 1;
+		Frames ();
 		bus.Bus.SendMessage ("OnTriggerStay", route [2]);
 		Seconds (1.6f);
 		Assert.True (stops [0].Animation.activeSelf);
@@ -172,6 +180,7 @@ public class BusLevel : Host
 		Assert.False (bus.BusPessengers [1].activeSelf);
 		Assert.True (stops [1].Animation.GetComponent<Animator> ().GetBool ("2nd"));
 		Until (() => ui.CompleteText.text == "Done");
+		Assert.True (StaticVariables.LevelComplete);
 		Assert.False (AdNetwork.bannerView.isShowing);
 		Assert.Equal (0, PlayerPrefs.GetInt (StaticVariables.Cash));
 		Until (() => ui.CompleteScreen.activeSelf);
@@ -272,17 +281,24 @@ public class BusLevel : Host
 		ui.RateUs.SetActive (true);
 		main.RateUsLater ();
 		Assert.False (ui.RateUs.activeSelf);
+		main.PauseButton ();
+		main.ResetPause ();
+		Frames ();
+		Assert.Equal ("GamePlay", Active ());
+		Build ();
+		Board ();
+		Assert.Equal ("00:59", ui.TimeText.text);
 		var interstitial = AdNetwork.interstitial;
 		main.NextFinish ();
 		Assert.Equal (1, interstitial.shown);
 		Frames ();
 		Assert.Equal ("CharachterSelection", Active ());
-		var buttons = new Action[] { main.Reset, main.ResetPause, main.HomePause, main.ResetFinish, main.HomeFinish, main.ResetFail, main.HomeFail };
+		var buttons = new Action[] { main.Reset, main.HomePause, main.ResetFinish, main.HomeFinish, main.ResetFail, main.HomeFail };
 		foreach (var press in buttons) {
 			press ();
 			Frames ();
 			Assert.Equal (press.Method.Name.StartsWith ("Home") ? "MainMenu" : "GamePlay", Active ());
 		}
-		Assert.Equal (chartboost + 5, ChartboostSDK.Chartboost.shown);
+		Assert.Equal (chartboost + 6, ChartboostSDK.Chartboost.shown);
 	}
 }

@@ -55,6 +55,7 @@ public class MainScript : MonoBehaviour
 
     void Start()
     {
+        Time.timeScale = 1;
 
         AdNetwork.showAdMob();
         StaticVariables.Reset();
@@ -277,6 +278,7 @@ public class MainScript : MonoBehaviour
 
 	public IEnumerator Finish()
 	{
+		StaticVariables.LevelComplete = true;
 		AdNetwork.stopAdMob();
 
 		CanControl = false;

@@ -29,6 +29,7 @@ public class Trigger : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		StaticVariables.Speed = GetComponent<RCC_CarControllerV3>().speed;
 	}
 	public void OnTriggerStay(Collider other)
 	{
