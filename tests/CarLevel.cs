@@ -144,7 +144,10 @@ public class CarLevel : Host
 	{
 		Build (1);
 		StaticVariables.vibration = false;
+		var counts = Add<CheckPointsCount> ();
+		(counts.TotalCheckPointsTxt, counts.PickedCheckPointsTxt) = (Text (), Text ());
 		Frames ();
+		Assert.Equal ("3", counts.TotalCheckPointsTxt.text);
 		ArrowOn (game.lookAt, route [0]);
 		Assert.False (route [2].gameObject.activeSelf);
 		for (int i = 0; i < 3; i++) {
@@ -155,12 +158,14 @@ public class CarLevel : Host
 			StaticVariables.vibration = true;
 			Assert.False (route [i].gameObject.activeSelf);
 			Assert.True (route [Math.Min (i + 2, 3)].gameObject.activeSelf);
-			Assert.Equal (i + 1, StaticVariables.PickedCheckPoints);
+			Assert.Equal ((i + 1).ToString (), counts.PickedCheckPointsTxt.text);
 			Assert.Same (route [i].gameObject, StaticVariables.ResetPosition);
 			Assert.Same (game.PickUpSound, game.PickUpSoundSource.GetComponent<AudioSource> ().lastPlayed);
 			ArrowOn (game.lookAt, route [i + 1]);
 		}
 		car.SendMessage ("OnTriggerEnter", route [3]);
+		Frames ();
+		Assert.Equal ("3", counts.PickedCheckPointsTxt.text);
 		Assert.True (StaticVariables.LevelComplete);
 		Assert.False (game.lookAt.activeSelf || route [3].gameObject.activeSelf);
 	}
@@ -199,9 +204,10 @@ public class CarLevel : Host
 		Assert.InRange (car.transform.eulerAngles.y, 44.9f, 45.1f);
 		Seconds (1);
 		Assert.Equal (0, game.Fade.fadeImage.color.a);
+		Assert.Equal ("1", counts.PickedCheckPointsTxt.text);
 		car.SendMessage ("OnTriggerEnter", points [1].AddComponent<CapsuleCollider> ());
 		Frames ();
-		Assert.Equal ("1", counts.PickedCheckPointsTxt.text);
+		Assert.Equal ("2", counts.PickedCheckPointsTxt.text);
 		Assert.True (StaticVariables.LevelComplete);
 		Assert.Same (bike.WinAudioClip, game.PickUpSoundSource.GetComponent<AudioSource> ().lastPlayed);
 	}
@@ -242,8 +248,23 @@ public class CarLevel : Host
 		StaticVariables.levelId = 13;
 		game.changeLevel ();
 		Assert.Equal ("1", game.leveltext.text);
-		var buttons = new Action[] { game.NextLevelButton, game.HomeButtonLevelSuccess, game.RestartLevelSuccess, game.HomeButtonLevelFail, game.RestartLevelFail, game.HomeButtonPause, game.RestartButtonPause };
-		string[] scenes = { "CharachterSelection", "MainMenu", "GamePlayCity", "MainMenu", "GamePlayCity", "MainMenu", "GamePlayCity" };
+		game.PauseButtonPressed ();
+		game.RestartButtonPause ();
+		Assert.True (game.loading.activeSelf);
+		Frames ();
+		Assert.Equal ("GamePlayCity", Active ());
+		PlayerPrefs.DeleteAll ();
+		PlayerPrefs.SetInt (StaticVariables.LevelPrefs, 5);
+		Build (2);
+		Seconds (1);
+		Assert.Equal ("01:39", game.TimeText.text);
+		car.SendMessage ("OnTriggerEnter", route [3]);
+		Frames ();
+		Assert.Equal (5, PlayerPrefs.GetInt (StaticVariables.LevelPrefs));
+		Assert.Equal (0, PlayerPrefs.GetInt (StaticVariables.ModePrefs));
+		Assert.Equal (200, PlayerPrefs.GetInt (StaticVariables.Cash));
+		var buttons = new Action[] { game.NextLevelButton, game.HomeButtonLevelSuccess, game.RestartLevelSuccess, game.HomeButtonLevelFail, game.RestartLevelFail, game.HomeButtonPause };
+		string[] scenes = { "CharachterSelection", "MainMenu", "GamePlayCity", "MainMenu", "GamePlayCity", "MainMenu" };
 		for (int i = 0; i < buttons.Length; i++) {
 			game.loading.SetActive (false);
 			buttons [i] ();
@@ -251,15 +272,6 @@ public class CarLevel : Host
 			Frames ();
 			Assert.Equal (scenes [i], Active ());
 		}
-		var replay = new CarLevel ();
-		PlayerPrefs.SetInt (StaticVariables.LevelPrefs, 5);
-		replay.Build (2);
-		Frames ();
-		replay.car.SendMessage ("OnTriggerEnter", replay.route [3]);
-		Frames ();
-		Assert.Equal (5, PlayerPrefs.GetInt (StaticVariables.LevelPrefs));
-		Assert.Equal (0, PlayerPrefs.GetInt (StaticVariables.ModePrefs));
-		Assert.Equal (200, PlayerPrefs.GetInt (StaticVariables.Cash));
 	}
 
 	[Fact]

@@ -1,8 +1,8 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 /// <summary>
-/// A checkpoint plays a sound, hides itself and becomes the reset point. Finish counts a pickup and
-/// marks the level complete unless it failed. Reset asks main to reset the bike.
+/// A checkpoint plays a sound, hides itself, counts a pickup and becomes the reset point. Finish counts
+/// a pickup too and marks the level complete unless it failed. Reset asks main to reset the bike.
 /// </summary>
 public class BikeTrigger : MonoBehaviour
 {
@@ -51,6 +51,7 @@ public class BikeTrigger : MonoBehaviour
 
             PickUpSoundSource.GetComponent<AudioSource>().PlayOneShot(PickUpSound);
             other.gameObject.SetActive(false);
+            StaticVariables.PickedCheckPoints++;
             StaticVariables.ResetPosition = other.gameObject;
         }
 

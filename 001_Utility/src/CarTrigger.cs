@@ -23,6 +23,7 @@ public class CarTrigger : MonoBehaviour {
 
 		// levelId is 1-based: level 1 is child 0.
 		CurrentLevel = main.Levels.transform.GetChild(StaticVariables.levelId-1).gameObject;
+		StaticVariables.TotalCheckPoints = CurrentLevel.transform.childCount - 1;
 
 
 		// Only the current target's collider is enabled. Each pickup enables the next one.

@@ -67,6 +67,7 @@ public class GameController : MonoBehaviour
     private void Awake()
     {
         loading.SetActive(false);
+        Time.timeScale = 1;
         // Shared static state is reset before anything in this scene reads it.
         StaticVariables.Reset();
         ///////Day time
