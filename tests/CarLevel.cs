@@ -122,10 +122,12 @@ public class CarLevel : Host
 		Frames ();
 		Assert.Equal ("Time Over!", game.levelFailTitle.text);
 		Assert.Equal ("You Must Complete The Challenge Within Given Time", game.LevelFailInst.text);
+		car.SendMessage ("OnTriggerEnter", route [3]);
 		Seconds (2.45f);
 		Assert.False (game.LevelFailScreen.activeSelf);
 		Seconds (0.1f);
-		Assert.True (game.LevelFailScreen.activeSelf);
+		Assert.True (game.LevelFailScreen.activeSelf && !game.LevelCompleteScreen.activeSelf);
+		Assert.Equal (0, PlayerPrefs.GetInt (StaticVariables.Cash));
 		var sea = new CarLevel ();
 		sea.Build (1);
 		Frames ();

@@ -124,6 +124,11 @@ public class Helpers : Host
 		ground.transform.position = new Vector3 (0, 3, 0);
 		var air = Add<Navmeshrotationtest> ();
 		air.transform.position = new Vector3 (20, 3, 0);
+		var leaning = Add<Navmeshrotationtest> ();
+		leaning.transform.position = new Vector3 (30, 3, 0);
+		leaning.transform.Rotate (0, 0, 10);
+		var wall = Add<BoxCollider> ("Wall");
+		(wall.size, wall.transform.position) = (new Vector3 (1, 20, 1), new Vector3 (31, 0, 0));
 		var jump = Add<jumpToSwitchCam> ();
 		jump.transform.position = new Vector3 (0, 2, 0);
 		var output = new System.IO.StringWriter ();
@@ -137,6 +142,7 @@ public class Helpers : Host
 		Near (new Vector3 (0, 0.5f, 0), ground.transform.position);
 		Near (Vector3.up, ground.transform.rotation * Vector3.up);
 		Assert.Equal (new Vector3 (20, 3, 0), air.transform.position);
+		Assert.InRange (leaning.transform.eulerAngles.z, 99.9f, 100.1f);
 		var balance = Add<Balance> ();
 		balance.transform.Rotate (10, 0, 0);
 		Frames ();

@@ -57,8 +57,9 @@ public class Menus : Host
 		menu.soundB = With<Slider> ();
 		menu.vibrationB = With<Slider> ();
 		AdNetwork.stopAdMob ();
+		Time.timeScale = 0;
 		Frames ();
-		Assert.True (AdNetwork.bannerView.isShowing);
+		Assert.True (AdNetwork.bannerView.isShowing && Time.timeScale == 1);
 		Assert.Equal (1, menu.soundB.GetComponent<Slider> ().value);
 		Assert.Equal (0, menu.vibrationB.GetComponent<Slider> ().value);
 		menu.soundB.GetComponent<Slider> ().value = 0;

@@ -223,11 +223,14 @@ public class GameController : MonoBehaviour
 		TimeText.text = time.ToHourseMinutesSeconds(LevelTimes[StaticVariables.levelId-1]);
 
 
-		// Timeout is checked before drowning, so when both hold the title reads "Time Over!".
-		if(LevelTimes[StaticVariables.levelId-1]<=0 || StaticVariables.LevelFailed == true)
+		// Timeout is checked before drowning, so when both hold the title reads "Time Over!". A
+		// completed level does not time out, and a timed-out one counts as failed, so a later Finish
+		// does not complete it.
+		if((LevelTimes[StaticVariables.levelId-1]<=0 && StaticVariables.LevelComplete == false) || StaticVariables.LevelFailed == true)
         {
 			if (LevelTimes[StaticVariables.levelId-1]<=0 )
             {
+                StaticVariables.LevelFailed = true;
                 levelFailTitle.text = "Time Over!";
 				LevelFailInst.text = "You Must Complete The Challenge Within Given Time";
             }

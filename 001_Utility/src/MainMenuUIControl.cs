@@ -14,6 +14,8 @@ public class MainMenuUIControl : MonoBehaviour
 
     void Start () 
 	{
+        // Home from a level's pause screen loads this scene while timeScale is still 0.
+        Time.timeScale = 1;
         AdNetwork.showAdMob();
 
         if (StaticVariables.sound)

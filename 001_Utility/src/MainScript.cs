@@ -72,7 +72,7 @@ public class MainScript : MonoBehaviour
 			{
 				Ontime = false;
 
-				if(!StaticVariables.LevelComplete)
+				if(!StaticVariables.LevelComplete && !StaticVariables.LevelFailed)
 				{
 				StaticVariables.LevelFailed = true;
 				CanvasObject.FailTextTitle.text ="Time's Out";

@@ -3,7 +3,7 @@ using UnityEngine;
 public class Navmeshrotationtest : MonoBehaviour 
 {
     private Quaternion smoothTilt;
-    private Quaternion LastSaveTilt;
+    private Quaternion LastSaveTilt = Quaternion.identity;
 
     public float changeinY;
 	void Start () 
@@ -28,8 +28,8 @@ public class Navmeshrotationtest : MonoBehaviour
             Quaternion tilt = Quaternion.FromToRotation(Vector3.up, hit.normal);
             smoothTilt = Quaternion.Slerp(smoothTilt, tilt, Time.deltaTime * 2);
 
+            transform.rotation = smoothTilt * Quaternion.Inverse(LastSaveTilt) * transform.rotation;
             LastSaveTilt = smoothTilt;
-            transform.rotation = smoothTilt * transform.rotation;
 
             Vector3 Yax = transform.localPosition;
             Yax.y = transform.localPosition.y - distance + changeinY;

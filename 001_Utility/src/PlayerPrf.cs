@@ -19,7 +19,7 @@ public class PlayerPrf : MonoBehaviour {
         if (!PlayerPrefs.HasKey(StaticVariables.LevelPrefsHard))
         {
             PlayerPrefs.SetInt(StaticVariables.LevelPrefsHard, 1);
-            Debug.Log("Player Prefs Set For Levels: " + PlayerPrefs.GetInt(StaticVariables.LevelPrefs));
+            Debug.Log("Player Prefs Set For Levels: " + PlayerPrefs.GetInt(StaticVariables.LevelPrefsHard));
         }
 
         if (!PlayerPrefs.HasKey (StaticVariables.ModePrefs)) {

@@ -58,7 +58,7 @@ namespace UnityEngine
 			return q.Length () > 0 ? new Quaternion (N.Quaternion.Normalize (q)) : identity;
 		}
 
-		internal static Quaternion Inverse (Quaternion rotation)
+		public static Quaternion Inverse (Quaternion rotation)
 		{
 			return new Quaternion (N.Quaternion.Inverse (rotation.q));
 		}
