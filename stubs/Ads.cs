@@ -1,5 +1,5 @@
 // Stand-ins for the three ad SDKs (GoogleMobileAds.Api, UnityEngine.Advertisements, ChartboostSDK): no ad service is
-// reached; each only keeps what a player would see, a banner shown or an ad shown.
+// reached; each only keeps what a player would see, a banner shown or an ad shown. A video ends when the host closes it.
 namespace GoogleMobileAds.Api
 {
 	public class AdRequest
@@ -80,6 +80,7 @@ namespace UnityEngine.Advertisements
 		public static bool isSupported { get { return Application.platform == RuntimePlatform.Android; } }
 		public static bool isInitialized { get; private set; }
 		public static string lastShown { get; private set; }
+		static ShowOptions showing;
 
 		public static void Initialize (string gameId)
 		{
@@ -103,8 +104,33 @@ namespace UnityEngine.Advertisements
 
 		public static void Show (string placementId)
 		{
-			lastShown = placementId;
+			Show (placementId, new ShowOptions ());
 		}
+
+		public static void Show (string placementId, ShowOptions showOptions)
+		{
+			lastShown = placementId;
+			showing = showOptions;
+		}
+
+		// The host's part, not Unity's: the player closes the video shown last, watched to the end or not.
+		public static void Close (ShowResult result)
+		{
+			ShowOptions options = showing;
+			showing = null;
+			options.resultCallback?.Invoke (result);
+		}
+	}
+
+	public enum ShowResult
+	{
+		Skipped,
+		Finished
+	}
+
+	public class ShowOptions
+	{
+		public System.Action<ShowResult> resultCallback { get; set; }
 	}
 }
 

@@ -356,6 +356,10 @@ public class Menus : Host
 		check.FreeCashButtonPressed ();
 		check.ViewVideoInst_ShowAdButtonPressed ();
 		Assert.Equal ("rewardedVideo", Advertisement.lastShown);
+		Advertisement.Close (ShowResult.Skipped);
+		Assert.Equal (0, PlayerPrefs.GetInt (StaticVariables.Cash));
+		check.ViewVideoInst_ShowAdButtonPressed ();
+		Advertisement.Close (ShowResult.Finished);
 		Assert.Equal (500, PlayerPrefs.GetInt (StaticVariables.Cash));
 		Assert.True (check.PlayButton.activeSelf && !check.ViewVideoAdDialoge.activeSelf);
 	}

@@ -118,9 +118,14 @@ public class AdNetwork : MonoBehaviour
     {
         if (Advertisement.IsReady("rewardedVideo"))
         {
-            Advertisement.Show("rewardedVideo");
-            //rewarded video
-            PlayerPrefs.SetInt(StaticVariables.Cash, PlayerPrefs.GetInt(StaticVariables.Cash) + 500);
+            Advertisement.Show("rewardedVideo", new ShowOptions { resultCallback = result =>
+            {
+                //rewarded video, paid only when watched to the end
+                if (result == ShowResult.Finished)
+                {
+                    PlayerPrefs.SetInt(StaticVariables.Cash, PlayerPrefs.GetInt(StaticVariables.Cash) + 500);
+                }
+            } });
         }
     }
 
