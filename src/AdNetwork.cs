@@ -27,17 +27,12 @@ public class AdNetwork : MonoBehaviour
     }
     public static string rateUsLink()
     {
-        string url = "https://play.google.com/store/apps/details?id=" + AdNetworkID_Android.PACKAGE_NAME + "&hl=en";
-        
-
-        return url;
+        return "https://play.google.com/store/apps/details?id=" + AdNetworkID_Android.PACKAGE_NAME + "&hl=en";
     }
 
     public static string moreAppsLink()
     {
-        string url = AdNetworkID_Android.MORE_APPS_URL;
-
-        return url;
+        return AdNetworkID_Android.MORE_APPS_URL;
     }
 
     public static void showAdMob()

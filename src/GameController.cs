@@ -323,19 +323,15 @@ public class GameController : MonoBehaviour
     {
 		float secs = seconds % 60;
 
-		int tempTime = (int) seconds/60;
-
-		string msg = " ";
-		
-		msg = ":";
+		int minutes = (int) seconds/60;
 
         if(time.ToDualDigit((int)secs) != "00")
         {
-    		return  time.ToDualDigit(tempTime) + "Min, " + time.ToDualDigit((int)secs)+"Sec";
+    		return  time.ToDualDigit(minutes) + "Min, " + time.ToDualDigit((int)secs)+"Sec";
         }
         else
         {
-    		return  time.ToDualDigit(tempTime) + "Minutes";
+    		return  time.ToDualDigit(minutes) + "Minutes";
         }
     }
 

@@ -67,7 +67,7 @@ public class MainScript : MonoBehaviour
 	{
 		if(CanvasObject.TimePanel.activeInHierarchy)
         { 
- 			CanvasObject.TimeText.text = time.ToHourseMinutesSeconds(LevelObject[StaticVariables.levelId -1].LevelTime-=Time.deltaTime).ToString();
+ 			CanvasObject.TimeText.text = time.ToHourseMinutesSeconds(LevelObject[StaticVariables.levelId -1].LevelTime-=Time.deltaTime);
 			if(LevelObject[StaticVariables.levelId -1].LevelTime<0 && Ontime)
 			{
 				Ontime = false;

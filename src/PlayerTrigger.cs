@@ -5,7 +5,7 @@ public class PlayerTrigger : MonoBehaviour
 	MainScript Main;
 	void Start () 
 	{
-		Main = (GameObject.FindGameObjectWithTag("MainScript").GetComponent<MainScript>()) as MainScript;
+		Main = GameObject.FindGameObjectWithTag("MainScript").GetComponent<MainScript>();
 
 
 	}

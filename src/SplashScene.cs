@@ -13,7 +13,7 @@ public class SplashScene : MonoBehaviour {
 
 
         // Keeps the screen from dimming while the game runs.
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		StartCoroutine (SplashCo ());
 	}
 	

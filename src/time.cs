@@ -10,12 +10,9 @@ public static class time
     {
 		float secs = seconds % 60;
 
-		int tempTime = (int) seconds/60;
+		int minutes = (int) seconds/60;
 
-		string msg = " ";
-		
-		msg = ":";
-    	return  ToDualDigit(tempTime) + ""+msg + ToDualDigit((int)secs);
+    	return  ToDualDigit(minutes) + ":" + ToDualDigit((int)secs);
     }
 
     /// <summary>
