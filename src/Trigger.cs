@@ -8,23 +8,23 @@ using UnityStandardAssets.Cameras;
 public class Trigger : MonoBehaviour {
 	MainScript Main;
 	bool stop;
-	GameObject CurrentLevel;
+	GameObject Checkpoints;
 	int i;
 	// Use this for initialization
 	void Start () {
 		i = 0;
 		Main=GameObject.FindGameObjectWithTag("MainScript").GetComponent<MainScript>();
 		// levelId counts from one, hence the -1.
-		CurrentLevel = Main.LevelObject[StaticVariables.levelId-1].BusStops[StaticVariables.CurrentStop].CP;
+		Checkpoints = Main.LevelObject[StaticVariables.levelId-1].BusStops[StaticVariables.CurrentStop].CP;
 		// Enables whichever collider the first checkpoint has, preferring a capsule over a box.
-		if (CurrentLevel.transform.GetChild (0).gameObject.GetComponent<CapsuleCollider> ()) {
-			CurrentLevel.transform.GetChild (0).gameObject.GetComponent<CapsuleCollider> ().enabled = true;
+		if (Checkpoints.transform.GetChild (0).gameObject.GetComponent<CapsuleCollider> ()) {
+			Checkpoints.transform.GetChild (0).gameObject.GetComponent<CapsuleCollider> ().enabled = true;
 		} else {
-			CurrentLevel.transform.GetChild (0).gameObject.GetComponent<BoxCollider> ().enabled = true;
+			Checkpoints.transform.GetChild (0).gameObject.GetComponent<BoxCollider> ().enabled = true;
 		}
-		CurrentLevel.transform.GetChild(0).gameObject.SetActive (true);
-		Main.lookAt.GetComponent<LookatTarget>().SetTarget(CurrentLevel.transform.GetChild(0));
-		Main.lookAt.GetComponent<MeshRenderer>().material.color = CurrentLevel.transform.GetChild(i).GetComponent<ColourSensor>().ArrowColor;
+		Checkpoints.transform.GetChild(0).gameObject.SetActive (true);
+		Main.lookAt.GetComponent<LookatTarget>().SetTarget(Checkpoints.transform.GetChild(0));
+		Main.lookAt.GetComponent<MeshRenderer>().material.color = Checkpoints.transform.GetChild(i).GetComponent<ColourSensor>().ArrowColor;
 	}
 	
 	// Update is called once per frame
@@ -67,14 +67,14 @@ public class Trigger : MonoBehaviour {
 
 
 			// Enables child i and activates child i+1 ahead of time, so child i+1 must exist here.
-			if (CurrentLevel.transform.GetChild (i).gameObject.GetComponent<CapsuleCollider> ()) {
-				CurrentLevel.transform.GetChild (i).gameObject.GetComponent<CapsuleCollider> ().enabled = true;
+			if (Checkpoints.transform.GetChild (i).gameObject.GetComponent<CapsuleCollider> ()) {
+				Checkpoints.transform.GetChild (i).gameObject.GetComponent<CapsuleCollider> ().enabled = true;
 			} else {
-				CurrentLevel.transform.GetChild (i).gameObject.GetComponent<BoxCollider> ().enabled = true;
+				Checkpoints.transform.GetChild (i).gameObject.GetComponent<BoxCollider> ().enabled = true;
 			}
-			CurrentLevel.transform.GetChild(i+1).gameObject.SetActive (true);
-			Main.lookAt.GetComponent<LookatTarget>().SetTarget(CurrentLevel.transform.GetChild(i));
-			Main.lookAt.GetComponent<MeshRenderer>().material.color = CurrentLevel.transform.GetChild(i).GetComponent<ColourSensor>().ArrowColor;
+			Checkpoints.transform.GetChild(i+1).gameObject.SetActive (true);
+			Main.lookAt.GetComponent<LookatTarget>().SetTarget(Checkpoints.transform.GetChild(i));
+			Main.lookAt.GetComponent<MeshRenderer>().material.color = Checkpoints.transform.GetChild(i).GetComponent<ColourSensor>().ArrowColor;
 			// The checkpoint just passed becomes the point the player is reset to.
 			StaticVariables.ResetPosition = other.gameObject;
 		}
@@ -87,13 +87,13 @@ public class Trigger : MonoBehaviour {
 	public void udate()
 	{
         i = 0;
-        CurrentLevel = Main.LevelObject[StaticVariables.levelId - 1].BusStops[StaticVariables.CurrentStop].CP;
-        Main.lookAt.GetComponent<LookatTarget>().SetTarget(CurrentLevel.transform.GetChild(i));
-        if (CurrentLevel.transform.GetChild (i).gameObject.GetComponent<CapsuleCollider> ()) {
-			CurrentLevel.transform.GetChild (i).gameObject.GetComponent<CapsuleCollider> ().enabled = true;
-		} else if (CurrentLevel.transform.GetChild (i).gameObject.GetComponent<BoxCollider> ()) {
-			CurrentLevel.transform.GetChild (i).gameObject.GetComponent<BoxCollider> ().enabled = true;
+        Checkpoints = Main.LevelObject[StaticVariables.levelId - 1].BusStops[StaticVariables.CurrentStop].CP;
+        Main.lookAt.GetComponent<LookatTarget>().SetTarget(Checkpoints.transform.GetChild(i));
+        if (Checkpoints.transform.GetChild (i).gameObject.GetComponent<CapsuleCollider> ()) {
+			Checkpoints.transform.GetChild (i).gameObject.GetComponent<CapsuleCollider> ().enabled = true;
+		} else if (Checkpoints.transform.GetChild (i).gameObject.GetComponent<BoxCollider> ()) {
+			Checkpoints.transform.GetChild (i).gameObject.GetComponent<BoxCollider> ().enabled = true;
 		}
-		Main.lookAt.GetComponent<MeshRenderer>().material.color = CurrentLevel.transform.GetChild(i).GetComponent<ColourSensor>().ArrowColor;
+		Main.lookAt.GetComponent<MeshRenderer>().material.color = Checkpoints.transform.GetChild(i).GetComponent<ColourSensor>().ArrowColor;
 	}
 }
