@@ -3,7 +3,7 @@ using UnityEngine;
 public class Balance : MonoBehaviour 
 {
 	public float XValue;
-	float test;
+	float angle;
 	void Start () 
 	{
 		
@@ -12,14 +12,14 @@ public class Balance : MonoBehaviour
 	
 	void Update () 
 	{
-		test = this.gameObject.transform.localRotation.eulerAngles.x;
-		if(test>=180)
+		angle = this.gameObject.transform.localRotation.eulerAngles.x;
+		if(angle>=180)
 			{
-				XValue = test - 366;
+				XValue = angle - 366;
 			}
 		else
 		{
-			 XValue = test + 12;
+			 XValue = angle + 12;
 		}
 		
 		

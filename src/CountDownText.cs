@@ -14,7 +14,7 @@ public class CountDownText : MonoBehaviour {
 	float counter= 3f;
 	// Use this for initialization
 	void Start () {
-		StartCoroutine(Sub());
+		StartCoroutine(RaceStartSub());
 	}
 	
 	// Update is called once per frame
@@ -25,7 +25,7 @@ public class CountDownText : MonoBehaviour {
 	/// StaticVariables.RaceStart becomes true one second after this object starts. GameController's
 	/// Update reads that flag.
 	/// </summary>
-	IEnumerator Sub() {
+	IEnumerator RaceStartSub() {
 		yield return new WaitForSeconds(1f);
 		
 		StaticVariables.RaceStart = true;

@@ -9,9 +9,9 @@ public static class Extensions {
          
         if (p_image != null) {
  
-            Color __alpha = p_image.color;
-            __alpha.a = p_transparency;
-            p_image.color = __alpha;
+            Color color = p_image.color;
+            color.a = p_transparency;
+            p_image.color = color;
  
         }
          

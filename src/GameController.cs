@@ -51,7 +51,7 @@ public class GameController : MonoBehaviour
 	bool OnlyOnce;
 	bool OneCall;
 	public GameObject lookAt;
-	int add;
+	int resetCount;
 
     public GameObject Levels;
     public GameObject PickUpSoundSource;
@@ -117,7 +117,7 @@ public class GameController : MonoBehaviour
 
     void Start()
 	{
-		add=0;
+		resetCount=0;
 		// The sliders mirror the saved flags as 1 for on and 0 for off. sound() and Vibration()
 		// read them back the same way.
 		if(StaticVariables.sound==true)
@@ -430,7 +430,7 @@ public class GameController : MonoBehaviour
 
 	public void ResetBike()
     {
-		add++;
+		resetCount++;
 		StartCoroutine(reset());
 	}
 

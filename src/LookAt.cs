@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class LookAt : MonoBehaviour {
-	GameObject Parkings;
+	GameObject mainCamera;
 	// Use this for initialization
 	void Start () {
 		
@@ -11,11 +11,11 @@ public class LookAt : MonoBehaviour {
 	void Update () {
 		// The camera is looked up by tag every frame, so this follows whichever object carries the
 		// MainCamera tag. With none, the rotation is left as it is.
-		Parkings = GameObject.FindWithTag("MainCamera");
+		mainCamera = GameObject.FindWithTag("MainCamera");
 
-		if (Parkings)
+		if (mainCamera)
 		{
-			this.gameObject.transform.LookAt(Parkings.transform);
+			this.gameObject.transform.LookAt(mainCamera.transform);
 		}
 
 	

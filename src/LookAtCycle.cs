@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class LookAtCycle : MonoBehaviour {
-	GameObject parkings;
+	GameObject target;
 	// Use this for initialization
 	void Start () {
 		
@@ -11,18 +11,18 @@ public class LookAtCycle : MonoBehaviour {
 	void Update () {
 		// Points at a CheckPoint-tagged object while any remain, then at "Finish". With neither
 		// present, the object deactivates itself and stops updating.
-		parkings = GameObject.FindWithTag("CheckPoint");
+		target = GameObject.FindWithTag("CheckPoint");
 
-		if (parkings)
+		if (target)
 		{
-			this.gameObject.transform.LookAt(parkings.transform);
+			this.gameObject.transform.LookAt(target.transform);
 		}
 		else
 		{
-			parkings = GameObject.FindWithTag("Finish");
-			if (parkings)
+			target = GameObject.FindWithTag("Finish");
+			if (target)
 			{
-				this.gameObject.transform.LookAt(parkings.transform);
+				this.gameObject.transform.LookAt(target.transform);
 			}
 			else
 			{

@@ -207,8 +207,8 @@ public class MainScript : MonoBehaviour
 			if(LevelObject[StaticVariables.levelId-1].BusStops[StaticVariables.CurrentStop].In)
 			{
 			
-				int _length = LevelObject[StaticVariables.levelId-1].BusStops[StaticVariables.CurrentStop].Pesengers[i].Characher.GetComponent<CharacterMovement>().waypoint.Length-1;
-				LevelObject[StaticVariables.levelId-1].BusStops[StaticVariables.CurrentStop].Pesengers[i].Characher.GetComponent<CharacterMovement>().waypoint[_length] = BusesObj[StaticVariables.BusID].FinalWayPoint.transform;
+				int lastWaypoint = LevelObject[StaticVariables.levelId-1].BusStops[StaticVariables.CurrentStop].Pesengers[i].Characher.GetComponent<CharacterMovement>().waypoint.Length-1;
+				LevelObject[StaticVariables.levelId-1].BusStops[StaticVariables.CurrentStop].Pesengers[i].Characher.GetComponent<CharacterMovement>().waypoint[lastWaypoint] = BusesObj[StaticVariables.BusID].FinalWayPoint.transform;
 			}
 			else
 			{

@@ -17,11 +17,11 @@ public class Navmeshrotationtest : MonoBehaviour
 
         RaycastHit hit;
         Vector3 down = transform.TransformDirection(Vector3.down);
-        Vector3 newVector = transform.localPosition - new Vector3(0,-0.2f,0);
+        Vector3 rayOrigin = transform.localPosition - new Vector3(0,-0.2f,0);
         
-        if (Physics.Raycast(newVector, down, out hit, 15))
+        if (Physics.Raycast(rayOrigin, down, out hit, 15))
         {
-            Debug.DrawRay(newVector, Vector3.down, Color.red);
+            Debug.DrawRay(rayOrigin, Vector3.down, Color.red);
 
             float distance = hit.distance;
 

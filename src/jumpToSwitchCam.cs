@@ -11,9 +11,9 @@ public class jumpToSwitchCam : MonoBehaviour {
 
 		// Casts 3 units along this object's local down axis, which tilts with the object rather
 		// than staying world down.
-		Vector3 fwd = transform.TransformDirection(Vector3.down);
+		Vector3 down = transform.TransformDirection(Vector3.down);
  		
- 		if (Physics.Raycast(transform.position, fwd, 3 ))
+ 		if (Physics.Raycast(transform.position, down, 3 ))
 			print("_");
 
 	}
